@@ -191,7 +191,7 @@ public class PlayUI : MonoBehaviour
             }
 
         }
-        else if (CarTrigger.GaradgeMode)
+        else if (singlegameplay.GaradgeMode)
         {
             // GaradgeMode is cleared inside ReparingTask after its short wait, not here.
             StartCoroutine(ReparingTask());
@@ -1183,7 +1183,7 @@ public class PlayUI : MonoBehaviour
         // The tiny wait defers the switch to the garage camera by one frame.
         yield return new WaitForSeconds(0.001f);
         InstructionPanel.SetActive(false);
-        CarTrigger.GaradgeMode = false;
+        singlegameplay.GaradgeMode = false;
         GeradgeTrigger.RotateTyre = true;
         ReparingCars[PlayerPrefs.GetInt("MNum")].SetActive(true);
         RccCanvas.SetActive(false);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Race : MonoBehaviour
+{
+	public static bool race2cp;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TextAnmator : MonoBehaviour
+{
+	public static bool ShowPerson;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UpdatedPlayUi : MonoBehaviour
+{
+	public static bool islastpause, isoldpause;
+}
