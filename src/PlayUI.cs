@@ -808,6 +808,11 @@ public class PlayUI : MonoBehaviour
     }
     public void ONlevelCompleteRestart()
     {
+        AudioListener.volume = 1;
+        Time.timeScale = 1;
+        // Completion has already advanced level_number, so it is put one back to replay the level.
+        PlayerPrefs.SetInt("level_number", PlayerPrefs.GetInt("level_number") - 1);
+        Application.LoadLevel("GamePlay");
     }
     public void OnPushDown()
     {

@@ -409,12 +409,12 @@ public class doWork : MonoBehaviour
                 if (job == 0 && num == 24)
                 {
                     purchasepanel.SetActive(true);
-                    toolPrice.text = "200";
+                    toolPrice.text = "250";
                 }
                 else if (job == 1 && num == 25)
                 {
                     purchasepanel.SetActive(true);
-                    toolPrice.text = "250";
+                    toolPrice.text = "200";
                 }
                 else
                 {
@@ -432,7 +432,7 @@ public class doWork : MonoBehaviour
                 else if (job == 1 && num == 27)
                 {
                     purchasepanel.SetActive(true);
-                    toolPrice.text = "500";
+                    toolPrice.text = "300";
                 }
                 else
                 {
@@ -445,7 +445,7 @@ public class doWork : MonoBehaviour
                 if (job == 0 && num == 28)
                 {
                     purchasepanel.SetActive(true);
-                    toolPrice.text = "100";
+                    toolPrice.text = "500";
                 }
                 else if (job == 1 && num == 29)
                 {
