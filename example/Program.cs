@@ -267,8 +267,8 @@ static class Program
         Child(Get("Instructionpanel2"), 1).AddComponent<Text>();
         GameObject accident = Get("AccidentPanel");
         accident.SetActive(true);
-        Child(accident, 0).AddComponent<Image>();
-        Child(accident, 1).AddComponent<Text>();
+        Child(accident, 0).AddComponent<Image>().enabled = false;
+        Child(accident, 1).AddComponent<Text>().enabled = false;
         GameObject engine = Get("Engineparts");
         GameObject[] parts = new GameObject[3];
         for (int i = 0; i < parts.Length; i++)
