@@ -51,14 +51,9 @@ namespace Garage.Tests
             Assert.Contains("+ CompletePanel", printed[18]);
             Assert.Contains("pref doller = 1100", printed[18]);
             Assert.Contains("pref level_number = 18", printed[18]);
-        }
-
-        [Fact]
-        public void Level29ChargesThePriceItShows()
-        {
-            var printed = Play([.. Level(29), "press Engineparts[0].pratpurchasefun 24", "press Engineparts[0].buyfun"]);
-            Assert.Contains("toolPrice.Text.text = \"250\"", printed[2]);
-            Assert.Contains("pref doller = 9750", printed[3]);
+            var level29 = Play([.. Level(29), "press Engineparts[0].pratpurchasefun 24", "press Engineparts[0].buyfun"]);
+            Assert.Contains("toolPrice.Text.text = \"250\"", level29[2]);
+            Assert.Contains("pref doller = 9750", level29[3]);
         }
 
         [Fact]
