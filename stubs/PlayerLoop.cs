@@ -102,7 +102,7 @@ namespace UnityEngine
                     obj.SendMessage("OnTriggerStay", other);
                 }
             }
-            foreach (Pending p in invokes.Where(Due).OrderBy(p => p.due).ToList())
+            foreach (Pending p in invokes.Where(p => Due(p.due)).OrderBy(p => p.due).ToList())
             {
                 invokes.Remove(p);
                 if (p.repeat >= 0)
@@ -137,11 +137,6 @@ namespace UnityEngine
         static bool Runs(MonoBehaviour s)
         {
             return s.enabled && s.gameObject.activeInHierarchy;
-        }
-
-        static bool Due(Pending p)
-        {
-            return Due(p.due);
         }
 
         static bool Due(double due)
