@@ -50,11 +50,12 @@ public class PlayUI : MonoBehaviour
         }
         int LvlNum = PlayerPrefs.GetInt("level_number");
         // The static instance and the static flags outlive scene loads, so Start resets time
-        // scale, volume and the timer flag on every load.
+        // scale, volume, the timer flag and the fuel drain on every load.
         pi = this;
         Time.timeScale = 1;
         AudioListener.volume = 1;
         Timmer.loseTime = false;
+        fueldecrease = false;
         RccCanvas.SetActive(false);
         // NumPlet needs at least three entries; all are hidden and then the saved plate, which
         // must be 0 to 2, is shown.
@@ -387,6 +388,9 @@ public class PlayUI : MonoBehaviour
             print("Level 18 to 31...");
             print("Level 18 to 31 TIMER ENABLED");
             newTimmer.loo = true;
+            // A replay skips the menu, so the parts attached so far on this level are taken back.
+            PlayerPrefs.SetInt("Ppart", PlayerPrefs.GetInt("Ppart") - PlayerPrefs.GetInt("job"));
+            PlayerPrefs.SetInt("job", 0);
            
             if (LvlNum == 17)
             {

@@ -9,7 +9,7 @@ namespace Garage.Tests
         [Fact]
         public void RaceFuelRunsOutIntoOneLoserAdAndLevel7StartsAtTheSecondRace()
         {
-            var race = Play([.. Level(0), "wait 117.5", "wait 1.6", "wait 2"]);
+            var race = Play([.. Level(0), "wait 117.5", "wait 1.6", "wait 2", "press PlayUI.OnHome", .. Level(1), "wait 1"]);
             Assert.Contains("+ waypoint1", race[1]);
             Assert.Contains("MainCars[0].Transform.position = (445, 0, 720)", race[1]);
             Assert.Contains("FuelBar.Slider.value = 2.488", race[2]);
@@ -18,6 +18,7 @@ namespace Garage.Tests
             Assert.Contains("- MainCars[0]", race[3]);
             Assert.Contains("AdsScript.AdsScript.LosserPanelShown = 1", race[3]);
             Assert.DoesNotContain(race[4], line => line.Contains("LosserPanelShown"));
+            Assert.DoesNotContain(race[8], line => line.StartsWith("FuelBar"));
             var second = Play(Level(7));
             Assert.Contains("MainCars[0].Transform.position = (-257, 9, -79)", second[1]);
             Assert.Contains("+ race2Cars", second[1]);

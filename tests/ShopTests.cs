@@ -32,7 +32,7 @@ namespace Garage.Tests
             var printed = Play([.. Level(17), "wait 1", "touch Engineparts[0]", "wait 1", "touch Engineparts[0]", "press Engineparts[0].pratpurchasefun 1",
                 "pref doller 100", "press Engineparts[0].pratpurchasefun 0", "press Engineparts[0].buyfun", "pref doller 1000", "press Engineparts[0].buyfun",
                 "touch Engineparts[0]", "wait 0.1", "touch Engineparts[1]", "press Engineparts[1].pratpurchasefun 1", "press Engineparts[1].buyfun",
-                "touch Engineparts[1]", "wait 1.1"]);
+                "touch Engineparts[1]", "wait 1.1", "press PlayUI.ONlevelCompleteRestart", "press Engineparts[0].pratpurchasefun 0"]);
             Assert.Contains("Engineparts[0].Renderer.material = BodyColorMat[1]", printed[3]);
             Assert.DoesNotContain(printed[4], line => line.Contains("Renderer"));
             Assert.Contains("+ purchaseFrom", printed[5]);
@@ -51,6 +51,7 @@ namespace Garage.Tests
             Assert.Contains("+ CompletePanel", printed[18]);
             Assert.Contains("pref doller = 1100", printed[18]);
             Assert.Contains("pref level_number = 18", printed[18]);
+            Assert.Contains("toolPrice.Text.text = \"150\"", printed[20]);
             var level29 = Play([.. Level(29), "press Engineparts[0].pratpurchasefun 24", "press Engineparts[0].buyfun"]);
             Assert.Contains("toolPrice.Text.text = \"250\"", level29[2]);
             Assert.Contains("pref doller = 9750", level29[3]);
