@@ -16,6 +16,11 @@ static class Program
     static readonly Dictionary<string, Collider> triggers = new Dictionary<string, Collider>();
     static readonly List<string> scenes = new List<string>();
     static List<(string key, string value)> built;
+    /// <summary>Fields that name one object of the game's scene differently from another script: the object they hold.</summary>
+    static readonly Dictionary<string, string> same = new Dictionary<string, string>
+    {
+        ["PlayUI.PushBTN"] = "PushBtn", ["PlayUI.painclick"] = "paintbtn", ["gradge2.purchasepanel"] = "oldpurchasepanel"
+    };
 
     static void Main()
     {
@@ -284,7 +289,8 @@ static class Program
         {
             foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
-                object value = field.Name == "Engineparts" ? parts : Fill(field.FieldType, field.Name);
+                string name = same.GetValueOrDefault(script.GetType().Name + "." + field.Name, field.Name);
+                object value = field.Name == "Engineparts" ? parts : Fill(field.FieldType, name);
                 if (value != null)
                 {
                     field.SetValue(script, value);

@@ -32,6 +32,7 @@ namespace Garage.Tests
             Assert.Contains("+ upbtn", printed[9]);
             Assert.Contains("+ PushBtn", printed[10]);
             Assert.Contains("ToolsMsg.Text.text = \"Pick Oil filter\"", printed[12]);
+            Assert.Contains("- PushBtn", printed[19]);
             Assert.Contains("ToolsMsg.Text.text = \"Pick Wrench Tool\"", printed[19]);
             Assert.Contains("+ tyrepointer", printed[22]);
             Assert.Equal(new[] { "AdsScript.AdsScript.PauseWinPanelShown = 1", "+ CompletePanel", "pref level_number = 2" },
@@ -49,6 +50,7 @@ namespace Garage.Tests
             Assert.Contains("ToolsMsg.Text.text = \"Pick Paint Tool\"", printed[9]);
             Assert.Contains("+ colorpick", printed[14]);
             Assert.Contains("+ paintbtn", printed[16]);
+            Assert.Contains("- paintbtn", printed[17]);
             Assert.Contains("ColorSelection.Renderer.material = BodyColorMat[3]", printed[^1]);
             Assert.Contains("pref level_number = 3", printed[^1]);
         }

@@ -37,7 +37,7 @@ namespace Garage.Tests
             Assert.DoesNotContain(printed[4], line => line.Contains("Renderer"));
             Assert.Contains("+ purchaseFrom", printed[5]);
             Assert.Contains("+ selectRight", printed[6]);
-            Assert.Equal(new[] { "+ purchasepanel", "toolPrice.Text.text = \"150\"", "pref btnNum = 0" }, printed[8]);
+            Assert.Equal(new[] { "toolPrice.Text.text = \"150\"", "+ purchasepanel", "pref btnNum = 0" }, printed[8]);
             Assert.Empty(printed[9]);
             Assert.Contains("pref doller = 850", printed[11]);
             Assert.Contains("- purchasepanel", printed[11]);
@@ -65,6 +65,7 @@ namespace Garage.Tests
             Assert.Contains("obj1txt.Text.text = \" Number Plate \"", printed[1]);
             Assert.Contains("newTimmer.newTimmer.timeLeft = 149", printed[3]);
             Assert.Contains("oldtoolPrice.Text.text = \"250\"", printed[4]);
+            Assert.Contains("- oldpurchasepanel", printed[5]);
             Assert.Contains("+ Numplatespanel", printed[5]);
             Assert.Contains("pref doller = 9750", printed[5]);
             Assert.Equal(new[] { "- Numplates[0]", "+ Numplates[1]", "pref NumPlates = 1" }, printed[6]);
