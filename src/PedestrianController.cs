@@ -21,8 +21,8 @@ public class PedestrianController : MonoBehaviour
 
 	private void UpdateSpeed (out float carSpeed)
 	{
-		// The world-space z velocity is reported as the car speed.
-		carSpeed = body.velocity.z;
+		// The velocity along the walker's forward direction is reported as the car speed.
+		carSpeed = Vector3.Dot (body.velocity, transform.forward);
 	}
 
 	private void OnAIUpdate (float steering, float brake, float throttle, bool isUpSideDown)

@@ -38,7 +38,7 @@ public class PlayUI : MonoBehaviour
     public GameObject accident,Carpickup,fadepanel, rccpanel,parkingpickup,ReparingNewCar,EnginStand,gradgetrigger,EnginePointer;
     public Animator fader,Cbont;
     public GameObject Instructionpanel2, taskpanel2, NewCAr,camera21, carliftstand2;
-    bool adsfalse = false;
+    bool adsfalse = false, RccFuel;
     public static bool changeColor = false;
     void Start()
     {
@@ -64,9 +64,10 @@ public class PlayUI : MonoBehaviour
             NumPlet[i].SetActive(false);
         }
         NumPlet[PlayerPrefs.GetInt("NumPlates")].SetActive(true);
-        // The saved vinyl number indexes MainCar1vinyal directly, so 0, the value RemoveVnyl
-        // stores, must be a valid element.
-        MainCar1vinyal[PlayerPrefs.GetInt("VNYLNUM")].SetActive(true);
+        // The saved vinyl number indexes the selected car's vinyls directly, so 0, the value
+        // RemoveVnyl stores, must be a valid element.
+        GameObject[][] MainCarvinyals = { MainCar1vinyal, MainCar2vinyal, MainCar3vinyal, MainCar4vinyal };
+        MainCarvinyals[PlayerPrefs.GetInt("MNum")][PlayerPrefs.GetInt("VNYLNUM")].SetActive(true);
 
         LevelSelection();
     }
@@ -766,10 +767,11 @@ public class PlayUI : MonoBehaviour
     public void RccPuse()
     {
         PPused.SetActive(true);
-        // Fuel draining is also switched off here, and RccResume records that the driving pause
-        // panel is the one OnResume has to close.
+        // Fuel draining is also switched off here, after RccFuel keeps whether it was on, and
+        // RccResume records that the driving pause panel is the one OnResume has to close.
         Time.timeScale = 0.001f;
         AudioListener.volume = 0;
+        RccFuel = fueldecrease;
         fueldecrease = false;
         RccResume = true;
     }
@@ -777,13 +779,13 @@ public class PlayUI : MonoBehaviour
     {
         AudioListener.volume = 1;
         Time.timeScale = 1;
-        // RccResume decides which pause was active: the driving pause restores fuel drain,
-        // otherwise the garage panel comes back.
+        // RccResume decides which pause was active: the driving pause restores the fuel drain as
+        // it was, otherwise the garage panel comes back.
         if (RccResume)
         {
             PPused.SetActive(false);
             RccResume = false;
-            fueldecrease = true;
+            fueldecrease = RccFuel;
         }
         else
         {

@@ -10,7 +10,7 @@ public class singlegameplay : MonoBehaviour
     public GameObject[] MainCars;
     public Slider PBar;
     public static bool GaradgeMode = false;
-    private bool adsfalse, unlock = true;
+    private bool adsfalse, unlock = true, parked;
 
     void Start()
     {
@@ -43,11 +43,11 @@ public class singlegameplay : MonoBehaviour
             // The bar gains 4 per second, so reaching 20 takes about five seconds of continuous
             // stay.
             PBar.value += 4f * Time.deltaTime;
-            if (PBar.value >= 20f)
+            // parked starts the completion once, though the value stays 20 or more until it runs.
+            if (PBar.value >= 20f && !parked)
             {
+                parked = true;
                 PlayUI.fueldecrease = false;
-                // This keeps firing while the value is 20 or more. unlock and adsfalse keep the
-                // level increment and the ad to once each.
                 StartCoroutine("AfterOuterTrigger");
             }
         }
@@ -75,11 +75,11 @@ public class singlegameplay : MonoBehaviour
         RcCanvas.SetActive(false);
         PanelCanvas.SetActive(true);
         CompletePanel.SetActive(true);
-        print("SINGLE GAMEPLAY FAIL_AD");
+        print("SINGLE GAMEPLAY WIN_AD");
         if (!adsfalse)
         {
             adsfalse = true;
-            AdsScript.inst.LosserPanel();
+            AdsScript.inst.PauseWinPanel();
         }
     }
 }

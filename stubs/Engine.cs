@@ -113,6 +113,16 @@ namespace UnityEngine
         public Quaternion rotation { get; set; } = Quaternion.Euler(0, 0, 0);
         public int childCount => children.Count;
 
+        /// <summary>The local +z axis: Unity's Euler order leaves it to the x and y angles.</summary>
+        public Vector3 forward
+        {
+            get
+            {
+                float x = rotation.eulerAngles.x * MathF.PI / 180, y = rotation.eulerAngles.y * MathF.PI / 180;
+                return new Vector3(MathF.Cos(x) * MathF.Sin(y), -MathF.Sin(x), MathF.Cos(x) * MathF.Cos(y));
+            }
+        }
+
         public Transform parent
         {
             get => parentTransform;
@@ -164,6 +174,11 @@ namespace UnityEngine
         }
 
         public static Vector3 right => new Vector3(1, 0, 0);
+
+        public static float Dot(Vector3 a, Vector3 b)
+        {
+            return a.x * b.x + a.y * b.y + a.z * b.z;
+        }
 
         public static Vector3 operator *(Vector3 v, float d)
         {

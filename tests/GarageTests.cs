@@ -9,14 +9,15 @@ namespace Garage.Tests
         [Fact]
         public void LevelStartGrantsMoneyOnceAndShowsObjectivesPlateAndVinyl()
         {
-            var printed = Play("pref NumPlates 2", "pref VNYLNUM 3", "pref level_number 1", "load", "pref doller 5", "press PlayUI.onrestart");
-            Assert.Contains("pref doller = 10000", printed[3]);
-            Assert.Contains("objective1.Text.text = \"1. Change mobiloil of your car \"", printed[3]);
-            Assert.Contains("objectives3.Text.text = \"3. Right Front Tyre needs to be Checked  \"", printed[3]);
-            Assert.Contains("+ InstructionPanel", printed[3]);
-            Assert.Contains("+ NumPlet[2]", printed[3]);
-            Assert.Contains("+ MainCar1vinyal[3]", printed[3]);
-            Assert.DoesNotContain(printed[5], line => line.StartsWith("pref doller"));
+            var printed = Play("pref MNum 1", "pref NumPlates 2", "pref VNYLNUM 3", "pref level_number 1", "load", "pref doller 5", "press PlayUI.onrestart");
+            Assert.Contains("pref doller = 10000", printed[4]);
+            Assert.Contains("objective1.Text.text = \"1. Change mobiloil of your car \"", printed[4]);
+            Assert.Contains("objectives3.Text.text = \"3. Right Front Tyre needs to be Checked  \"", printed[4]);
+            Assert.Contains("+ InstructionPanel", printed[4]);
+            Assert.Contains("+ NumPlet[2]", printed[4]);
+            Assert.Contains("+ MainCar2vinyal[3]", printed[4]);
+            Assert.DoesNotContain("+ MainCar1vinyal[3]", printed[4]);
+            Assert.DoesNotContain(printed[6], line => line.StartsWith("pref doller"));
         }
 
         [Fact]
