@@ -85,9 +85,9 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     oldselectRight.SetActive(true);
-                    // ffde hides the hint again after the delay. Repeated wrong taps each schedule
-                    // their own ffde call.
-                    Invoke("ffde", 3f);
+                    // hideSelectRight hides the hint again after the delay. Repeated wrong taps each
+                    // schedule their own hideSelectRight call.
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 6)
@@ -106,7 +106,7 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     oldselectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 10)
@@ -125,7 +125,7 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     oldselectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 11)
@@ -144,7 +144,7 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     oldselectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 12)
@@ -163,7 +163,7 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     oldselectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 13)
@@ -182,7 +182,7 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     oldselectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 17)
@@ -202,7 +202,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 18)
@@ -220,7 +220,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 19)
@@ -238,7 +238,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 20)
@@ -256,7 +256,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 21)
@@ -274,7 +274,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 22)
@@ -292,7 +292,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 23)
@@ -310,7 +310,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 24)
@@ -328,7 +328,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 25)
@@ -346,7 +346,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 26)
@@ -364,7 +364,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 27)
@@ -383,7 +383,7 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     // This level keeps the hint on screen for 5 seconds instead of 3.
-                    Invoke("ffde", 5f);
+                    Invoke("hideSelectRight", 5f);
                 }
             }
             else if (lvlnumber == 28)
@@ -401,7 +401,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 29)
@@ -419,7 +419,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 30)
@@ -437,7 +437,7 @@ public class doWork : MonoBehaviour
                 else
                 {
                     selectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else if (lvlnumber == 31)
@@ -456,14 +456,14 @@ public class doWork : MonoBehaviour
                 {
                     selectRight.SetActive(true);
                     oldselectRight.SetActive(true);
-                    Invoke("ffde", 3f);
+                    Invoke("hideSelectRight", 3f);
                 }
             }
             else
             {
                 selectRight.SetActive(true);
                 oldselectRight.SetActive(true);
-                Invoke("ffde", 3f);
+                Invoke("hideSelectRight", 3f);
 
             }
         }
@@ -472,7 +472,7 @@ public class doWork : MonoBehaviour
     /// <summary>
     /// Hides both hint objects, whichever one was shown.
     /// </summary>
-    void ffde()
+    void hideSelectRight()
     {
         selectRight.SetActive(false);
         oldselectRight.SetActive(false);
@@ -957,8 +957,8 @@ public class doWork : MonoBehaviour
         }
     }
     /// <summary>
-    /// Runs on every part, whether or not the component is enabled. Start resets the static
-    /// purchase gate, so each scene load starts with nothing bought.
+    /// Runs on each part when it is first enabled. Start resets the static purchase gate, so each
+    /// scene load starts with nothing bought.
     /// </summary>
     void Start()
     {
@@ -988,13 +988,13 @@ public class doWork : MonoBehaviour
 
     /// <summary>
     /// Toggles between two colours on the base material on each call, so a part blinks until the
-    /// player selects it. The cn0 check stops the blink once the first tap has swapped in the
+    /// player selects it. The tapcount check stops the blink once the first tap has swapped in the
     /// selected material; otherwise the blink would overwrite that material.
     /// </summary>
     void materialchange()
     {
 
-            if (changecolor&&cn0==0)
+            if (changecolor&&tapcount==0)
             {
                 renderer = GetComponent<Renderer>();
                 renderer.material = BodyColorMat[0];
@@ -1006,7 +1006,7 @@ public class doWork : MonoBehaviour
                 print("value change 1 " + changecolor);
 
             }
-            else if (!changecolor&&cn0==0)
+            else if (!changecolor&&tapcount==0)
             {
                 renderer = GetComponent<Renderer>();
                 renderer.material = BodyColorMat[0];
@@ -1017,12 +1017,12 @@ public class doWork : MonoBehaviour
         
     }
     /// <summary>
-    /// Per-part tap state. clicked is true until the first tap. cn0 counts those first taps and
-    /// stops the blink. attached guards against attaching twice. unlock makes the level advance at
+    /// Per-part tap state. clicked is true until the first tap. tapcount counts those first taps
+    /// and stops the blink. attached guards against attaching twice. unlock makes the level advance at
     /// most once.
     /// </summary>
     bool clicked = true;
-    int cn0 = 0;
+    int tapcount = 0;
     bool attached = true;
     bool unlock = true;
     void Update()
@@ -1048,7 +1048,7 @@ public class doWork : MonoBehaviour
                         if (clicked)
                         {
 
-                            cn0++;
+                            tapcount++;
                             clicked = false;
                             renderer.material = BodyColorMat[1];
                             CurrMat = renderer.material;
@@ -1080,7 +1080,7 @@ public class doWork : MonoBehaviour
                             // The tap came before buying, so the shop prompt is shown for 8
                             // seconds.
                             purchaseFrom.SetActive(true);
-                            Invoke("fd", 8f);
+                            Invoke("hidePurchaseFrom", 8f);
 
                         }
                     }
@@ -1089,7 +1089,7 @@ public class doWork : MonoBehaviour
         }
 
     }
-    private void fd()
+    private void hidePurchaseFrom()
     {
         purchaseFrom.SetActive(false);
     }
