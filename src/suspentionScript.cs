@@ -5,7 +5,7 @@ public class suspentionScript : MonoBehaviour
 {
     public Animator[] anim;
     public Button[] Wbtns;
-    bool no;
+    bool opened;
     void Start()
     {
 
@@ -23,13 +23,13 @@ public class suspentionScript : MonoBehaviour
     public void open()
     {
 
-        if (no == true)
+        if (opened == true)
         {
             for (int i = 0; i <= anim.Length - 1; i++)
             {
                 anim[i].SetBool("open", false);
             }
-            no = false;
+            opened = false;
 
             for (int a = 0; a <= 5; a++)
             {
@@ -43,7 +43,7 @@ public class suspentionScript : MonoBehaviour
             {
                 anim[i].SetBool("open", true);
             }
-            no = true;
+            opened = true;
             for (int a = 0; a <= 5; a++)
             {
                 Wbtns[a].interactable = false;
