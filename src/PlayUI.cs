@@ -48,7 +48,6 @@ public class PlayUI : MonoBehaviour
             PlayerPrefs.SetInt("D1", 1);
             PlayerPrefs.SetInt("doller",10000);
         }
-        int LvlNum = PlayerPrefs.GetInt("level_number");
         // The static instance and the static flags outlive scene loads, so Start resets time
         // scale, volume, the timer flag and the fuel drain on every load.
         pi = this;
@@ -1143,7 +1142,7 @@ public class PlayUI : MonoBehaviour
         anim.SetBool("hammer", false);
         soundOfHammer.SetActive(false);
         PushBTN.SetActive(false);
-        obj1 = false; ;
+        obj1 = false;
         ReparingBar.value = 0;
         Rbar.SetActive(false);
         isoilchange = false;
@@ -1317,7 +1316,7 @@ public class PlayUI : MonoBehaviour
         anim.SetBool("hammer", false);
         soundOfHammer.SetActive(false);
         PushBTN.SetActive(false);
-        obj1 = false; ;
+        obj1 = false;
         ReparingBar.value = 0;
         Rbar.SetActive(false);
         isoilchange = false;
